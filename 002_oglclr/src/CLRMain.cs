@@ -20,6 +20,15 @@ namespace ogl_clr
         private unsafe Scene* scene;
         private unsafe ogl.OGLWindow* window;
 
+        /// <summary>
+        /// Creates the scene, and the renderer's window on the given handle drawing it.
+        /// </summary>
+        public unsafe CLRMain(System.IntPtr handle)
+        {
+            scene = NativeMethods.CreateScene();
+            window = NativeMethods.CreateWindow(handle, scene);
+        }
+
         public unsafe void SetPosition(int x, int y, int w, int h)
         {
             // Only width and height reach the native window; it is placed at 0,0.
@@ -29,6 +38,13 @@ namespace ogl_clr
         public unsafe void SetIVVisible(int index, bool visible)
         {
             NativeMethods.SetModelVisible(scene, index, visible);
+            NativeMethods.Redraw(window);
+        }
+
+        public unsafe void LoadIV(int index, string path)
+        {
+            // The renderer shows a model as soon as it is loaded.
+            NativeMethods.LoadModel(scene, index, path);
             NativeMethods.Redraw(window);
         }
 
