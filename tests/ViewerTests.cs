@@ -61,19 +61,23 @@ namespace tests
         }
 
         /// <summary>
-        /// CLRMain's private scene pointer, read through emitted IL: Mono's reflection can't read pointer fields.
+        /// Reads CLRMain's private scene pointer through emitted IL: Mono's reflection can't read pointer fields.
         /// </summary>
+        private static readonly Func<CLRMain, IntPtr> ReadScene = EmitSceneReader();
+
+        private static Func<CLRMain, IntPtr> EmitSceneReader()
+        {
+            var read = new DynamicMethod("scene", typeof(IntPtr), new[] { typeof(CLRMain) }, typeof(CLRMain), true);
+            var il = read.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldfld, typeof(CLRMain).GetField("scene", Private));
+            il.Emit(OpCodes.Ret);
+            return (Func<CLRMain, IntPtr>)read.CreateDelegate(typeof(Func<CLRMain, IntPtr>));
+        }
+
         private unsafe byte* Scene
         {
-            get
-            {
-                var read = new DynamicMethod("scene", typeof(IntPtr), new[] { typeof(CLRMain) }, typeof(CLRMain), true);
-                var il = read.GetILGenerator();
-                il.Emit(OpCodes.Ldarg_0);
-                il.Emit(OpCodes.Ldfld, typeof(CLRMain).GetField("scene", Private));
-                il.Emit(OpCodes.Ret);
-                return (byte*)(IntPtr)read.Invoke(null, new object[] { Main });
-            }
+            get { return (byte*)ReadScene(Main); }
         }
 
         private string LastRedraw
