@@ -507,6 +507,7 @@ namespace main
 					ivs.Add(iv);
 				}
 			}
+			dialog.Dispose();
 			UpdateUI();
 			if (newmap) main.Main.ResetView();
 		}
