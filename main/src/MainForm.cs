@@ -520,9 +520,9 @@ namespace main
 		{
 			if (maps.SelectedIndex >= 0)
 			{
-				IV ivtor = maps.SelectedItem as IV;
-				ivtor.Unload();
-				ivs.Remove(ivtor);
+				IV iv = maps.SelectedItem as IV;
+				iv.Unload();
+				ivs.Remove(iv);
 				UpdateUI();
 			}
 		}
@@ -546,10 +546,10 @@ namespace main
 		{
 			if (maps.SelectedIndex >= 0)
 			{
-				IV ivtor = maps.SelectedItem as IV;
+				IV iv = maps.SelectedItem as IV;
 				// ItemCheck fires before the state changes, so the old check is negated to get the
 				// new one.
-				ivtor.Visible = !maps.GetItemChecked(maps.SelectedIndex);
+				iv.Visible = !maps.GetItemChecked(maps.SelectedIndex);
 			}
 		}
 		private void visBoundingbox_Click(object sender, EventArgs e)
